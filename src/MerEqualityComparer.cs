@@ -36,7 +36,7 @@ namespace MerCollections
 
             const UInt32 m2 = 0x5bd1e995;
             // Seed mixed with 8, the byte length of one UInt64.
-            UInt32 h = (UInt32)(0xc58f1a7b ^ 8);
+            UInt32 h = 0xc58f1a7b ^ 8;
 
             m = (UInt32)(data >> 32);
             m *= m2;
